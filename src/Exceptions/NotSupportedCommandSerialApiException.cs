@@ -1,0 +1,16 @@
+namespace Pridevex.ZWave.Exceptions
+{
+	/// <summary>
+	/// throw when Serial API does not supports a command.
+	/// </summary>
+	public class NotSupportedCommandSerialApiException : ApplicationLayerException
+	{
+		/// <summary>
+		/// contructor
+		/// </summary>
+		public NotSupportedCommandSerialApiException():base()
+		{
+			
+		}
+	}
+}
