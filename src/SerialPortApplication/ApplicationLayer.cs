@@ -1,4 +1,3 @@
-using Pridevex.ZWave.ApplicationLayers;
 using Pridevex.ZWave.Devices;
 using Pridevex.ZWave.Enums;
 using Pridevex.ZWave.SerialPortApplication.Devices;

@@ -1,5 +1,5 @@
 using Pridevex.ZWave.Devices;
-using Pridevex.ZWave.SerialPortApplication.CommandClasses;
+using static Pridevex.ZWave.CommandClasses;
 
 namespace Pridevex.ZWave.SerialPortApplication.Devices
 {
@@ -31,7 +31,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
             byte lret = 0x00;
             // The reply is not read, so this always returns 0; the transmit status is thrown away
             // too.
-            this.Controller.SendData(nodeId, Devices.FrameGenerator.Zw_AssociationGroupingsGetFrame(), Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionAcknowledge | Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionAutoRoute | Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionExplore);
+            this.Controller.SendData(nodeId, Pridevex.ZWave.FrameGenerator.Zw_AssociationGroupingsGetFrame(), Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionAcknowledge | Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionAutoRoute | Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionExplore);
 
             return lret;
         }
@@ -47,7 +47,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
             byte[] lret = null;
             // Always returns null; the report only comes back as a separate frame, and this method
             // does not wait for it.
-            this.Controller.SendData(nodeId, Devices.FrameGenerator.Zw_AssociationGetFrame(groupId), Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionAcknowledge | Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionAutoRoute | Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionExplore);
+            this.Controller.SendData(nodeId, Pridevex.ZWave.FrameGenerator.Zw_AssociationGetFrame(groupId), Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionAcknowledge | Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionAutoRoute | Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionExplore);
 
             return lret;
         }
@@ -79,7 +79,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
             Pridevex.ZWave.Enums.TransmitStatuses res =
                                     this.Controller.SendData(
                                         srcNode.Id,
-                                        Devices.FrameGenerator.Zw_AssociationSetFrame(groupId, nodes),
+                                        Pridevex.ZWave.FrameGenerator.Zw_AssociationSetFrame(groupId, nodes),
                                         Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionAcknowledge | Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionAutoRoute | Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionExplore);
             if (res != Pridevex.ZWave.Enums.TransmitStatuses.Ok)
             {
@@ -106,7 +106,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
             Pridevex.ZWave.Enums.TransmitStatuses res =
                                 this.Controller.SendData(
                                     srcNode.Id,
-                                    Devices.FrameGenerator.Zw_AssociationRemoveFrame(groupId, nodes),
+                                    Pridevex.ZWave.FrameGenerator.Zw_AssociationRemoveFrame(groupId, nodes),
                                     Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionAcknowledge | Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionAutoRoute | Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionExplore);
             if (res != Pridevex.ZWave.Enums.TransmitStatuses.Ok)
             {
@@ -134,7 +134,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
                     }
                     if (response[7] == (byte)Pridevex.ZWave.Enums.Command.CommandClassKeys.Association)
                     {
-                        CommandClass cc = Pridevex.ZWave.SerialPortApplication.CommandClasses.Instance.COMMAND_CLASS_ASSOCIATION;
+                        CommandClass cc = Pridevex.ZWave.CommandClasses.Instance.COMMAND_CLASS_ASSOCIATION;
                         Command command = cc.FindCommandByKey(response[8]);
                         if (command != null && command.Key == (byte)Pridevex.ZWave.Enums.Command.AssociationCommandKeys.GroupingsReport)
                         {
@@ -173,7 +173,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
                     }
                     if (response[7] == (byte)Pridevex.ZWave.Enums.Command.CommandClassKeys.Association)
                     {
-                        CommandClass cc = Pridevex.ZWave.SerialPortApplication.CommandClasses.Instance.COMMAND_CLASS_ASSOCIATION;
+                        CommandClass cc = Pridevex.ZWave.CommandClasses.Instance.COMMAND_CLASS_ASSOCIATION;
                         Command command = cc.FindCommandByKey(response[8]);
                         if (command != null && command.Key == (byte)Pridevex.ZWave.Enums.Command.AssociationCommandKeys.Report)
                         {

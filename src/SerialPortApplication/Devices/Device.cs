@@ -1149,6 +1149,14 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
         }
 
         /// <summary>
+        /// Checks if a given serial API command has been implemented.
+        /// </summary>
+        public bool IsSupportedSerialApiCommand(CommandTypes commandId, bool throwException)
+        {
+            return IsSupportedSerialApiCommand((byte)commandId, throwException);
+        }
+
+        /// <summary>
         /// Gets the data from the Serial API Initialization
         /// </summary>
         public byte[] SerialApiInitData()

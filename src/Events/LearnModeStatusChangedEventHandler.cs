@@ -1,0 +1,7 @@
+namespace Pridevex.ZWave.Events
+{
+    /// <summary>
+    /// Handles a learn mode callback.
+    /// </summary>
+    public delegate void LearnModeStatusChangedEventHandler(LearnModeStatusChangedEventArgs args);
+}
