@@ -520,6 +520,8 @@ namespace ZWaveStandIn
                             n.SucId = data[1] != 0 ? data[0] : (byte)0;
                         Respond(command, 1);
                         Callback(command, funcId, (byte)(ok ? SetSucReturnValue.SucSetSucceeded : SetSucReturnValue.SucSetFailed));
+                        if (ok)
+                            Callback((byte)CommandTypes.CmdApplicationControllerUpdate, (byte)ApplicationControllerUpdateStatuses.SUC_ID, n.SucId, 0);
                     }
                     break;
                 case CommandTypes.SerialApiGetSucNodeId:
@@ -559,6 +561,8 @@ namespace ZWaveStandIn
                             n.Nodes.Remove(data[0]);
                         Respond(command, 0);
                         Callback(command, funcId, (byte)(failed ? FailedNodeStatus.FailedNodeRemoved : FailedNodeStatus.FailedNodeNotRemoved));
+                        if (failed)
+                            Callback((byte)CommandTypes.CmdApplicationControllerUpdate, (byte)ApplicationControllerUpdateStatuses.DELETE_DONE, data[0], 0);
                         break;
                     }
                 case CommandTypes.SerialApiReplace:
@@ -576,6 +580,8 @@ namespace ZWaveStandIn
                         node.Id = data[0];
                         n.Nodes[node.Id] = node;
                         Callback(command, funcId, (byte)FailedNodeStatus.FailedNodeReplaceDone);
+                        Callback((byte)CommandTypes.CmdApplicationControllerUpdate,
+                            new byte[] { (byte)ApplicationControllerUpdateStatuses.ADD_DONE, node.Id }.Concat(node.Info()).ToArray());
                         break;
                     }
                 case CommandTypes.SerialApiStoreNodeInfo:

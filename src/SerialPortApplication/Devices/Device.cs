@@ -1461,7 +1461,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
             if (IsSupportedSerialApiCommand((byte)CommandTypes.CmdZWaveSendTestFrame, true))
             {
                 List<byte[]> responses = mSessionLayer.ExecuteRequest((byte)CommandTypes.CmdZWaveSendTestFrame, 2, Device.TIMEOUT, 
-                    new byte[] { (byte)powerLevel, mSessionLayer.SequenceNumber });
+                    new byte[] { nodeId, (byte)powerLevel, mSessionLayer.SequenceNumber });
 
                 if (responses.Count == 2 && responses[1] != null && responses[1].Length > 1)
                     status = (TransmitStatuses)responses[1][1];
