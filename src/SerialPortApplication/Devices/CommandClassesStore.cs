@@ -203,10 +203,11 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
         /// <param name="val">Value to be set true</param>
         private void StoreNodeMaskByte(byte nodeId, byte index, bool val)
         {
-            // Example: class slot 1 and node 17 give offset 288 + 29 = 317 and mask byte 17 >> 3 =
-            // 2, so EEPROM byte 319 is written.
+            // Example: class slot 1 and node 17 give offset 288 + 29 = 317 and mask byte
+            // (17 - 1) >> 3 = 2, so EEPROM byte 319 is written. Node n is bit n - 1, as in
+            // NodeBitmask, so node 8 stays in byte 0.
             uint offset = EEP_CLASS_START + (uint)(index * EEP_BITMASK_LENGTH);
-            uint maskIndex = (uint)(nodeId >> 3);
+            uint maskIndex = (uint)((nodeId - 1) >> 3);
 
             if (val)
             {
