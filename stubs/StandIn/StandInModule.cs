@@ -647,7 +647,7 @@ namespace ZWaveStandIn
                         byte check = 0xFF;
                         for (int i = 0; i < data.Length - 2; i++)
                             check ^= data[i];
-                        bool ok = data.Length == 2 || (data.Length == 6 && check == data[4]);
+                        bool ok = data.Length == 1 || (data.Length == 6 && check == data[4]);
                         Respond(command, (byte)(ok ? 0x0D : 0x00), funcId);
                         break;
                     }
