@@ -21,7 +21,7 @@ namespace Pridevex.ZWave.SerialPortApplication
                 GenericDevice device = new GenericDevice(CommandClasses.ReadByte(element, "key"), element.GetAttribute("name"), element.GetAttribute("help"));
                 foreach (XmlElement specific in element.GetElementsByTagName("spec_dev"))
                 {
-                    device.SpecificDevices.Add(new SpecificDevice(CommandClasses.ReadByte(specific, "key"), specific.GetAttribute("name"), specific.GetAttribute("help")));
+                    device.SpecificDevices.Add(new DeviceType(CommandClasses.ReadByte(specific, "key"), specific.GetAttribute("name"), specific.GetAttribute("help")));
                 }
                 mGenericDevices.Add(device);
             }
@@ -78,19 +78,18 @@ namespace Pridevex.ZWave.SerialPortApplication
         }
 
         /// <summary>
-        /// A generic device type and its specific types.
+        /// A device type: its key, name and description.
         /// </summary>
-        public class GenericDevice
+        public class DeviceType
         {
             private byte mKey;
             private string mName;
             private string mHelp;
-            private List<SpecificDevice> mSpecificDevices = new List<SpecificDevice>();
 
             /// <summary>
-            /// Creates a generic device type without specific types.
+            /// Creates a device type.
             /// </summary>
-            public GenericDevice(byte key, string name, string help)
+            public DeviceType(byte key, string name, string help)
             {
                 mKey = key;
                 mName = name;
@@ -98,7 +97,7 @@ namespace Pridevex.ZWave.SerialPortApplication
             }
 
             /// <summary>
-            /// The generic type byte of the node information.
+            /// The type byte of the node information.
             /// </summary>
             public byte Key
             {
@@ -106,7 +105,7 @@ namespace Pridevex.ZWave.SerialPortApplication
             }
 
             /// <summary>
-            /// The GENERIC_TYPE_... name.
+            /// The GENERIC_TYPE_... or SPECIFIC_TYPE_... name.
             /// </summary>
             public string Name
             {
@@ -120,11 +119,27 @@ namespace Pridevex.ZWave.SerialPortApplication
             {
                 get { return mHelp; }
             }
+        }
+
+        /// <summary>
+        /// A generic device type and its specific types.
+        /// </summary>
+        public class GenericDevice : DeviceType
+        {
+            private List<DeviceType> mSpecificDevices = new List<DeviceType>();
+
+            /// <summary>
+            /// Creates a generic device type without specific types.
+            /// </summary>
+            public GenericDevice(byte key, string name, string help)
+                : base(key, name, help)
+            {
+            }
 
             /// <summary>
             /// The specific types of this generic type.
             /// </summary>
-            public List<SpecificDevice> SpecificDevices
+            public List<DeviceType> SpecificDevices
             {
                 get { return mSpecificDevices; }
             }
@@ -132,54 +147,10 @@ namespace Pridevex.ZWave.SerialPortApplication
             /// <summary>
             /// Returns the specific type named like the given member, or null.
             /// </summary>
-            public SpecificDevice FindSpecificByName(SpecificDeviceTypes type)
+            public DeviceType FindSpecificByName(SpecificDeviceTypes type)
             {
                 string name = type.ToString();
-                return mSpecificDevices.Find(delegate(SpecificDevice d) { return d.Name == name; });
-            }
-        }
-
-        /// <summary>
-        /// A specific device type.
-        /// </summary>
-        public class SpecificDevice
-        {
-            private byte mKey;
-            private string mName;
-            private string mHelp;
-
-            /// <summary>
-            /// Creates a specific device type.
-            /// </summary>
-            public SpecificDevice(byte key, string name, string help)
-            {
-                mKey = key;
-                mName = name;
-                mHelp = help;
-            }
-
-            /// <summary>
-            /// The specific type byte of the node information.
-            /// </summary>
-            public byte Key
-            {
-                get { return mKey; }
-            }
-
-            /// <summary>
-            /// The SPECIFIC_TYPE_... name.
-            /// </summary>
-            public string Name
-            {
-                get { return mName; }
-            }
-
-            /// <summary>
-            /// A readable description.
-            /// </summary>
-            public string Help
-            {
-                get { return mHelp; }
+                return mSpecificDevices.Find(delegate(DeviceType d) { return d.Name == name; });
             }
         }
     }
