@@ -177,7 +177,7 @@ namespace Pridevex.ZWave.Tests
                 fixture.Module.Network.Nodes[8].IsFailed = true;
                 Assert.Equal(FailedNodeStatus.FailedNodeRemoved, controller.RemoveFailedNodeID(8));
                 Assert.False(fixture.Module.Network.Nodes.ContainsKey(8));
-                Thread.Sleep(200);
+                Assert.True(SpinWait.SpinUntil(() => updates.Count == 2, 5000));
                 Assert.Equal("ADD_DONE DELETE_DONE", string.Join(" ", updates));
             }
         }
@@ -224,8 +224,7 @@ namespace Pridevex.ZWave.Tests
                 Assert.Equal(TransmitStatuses.NoAck, controller.SendSUCID(2, Options));
                 Assert.Equal(SetSucReturnValue.SucSetFailed, controller.SetSUCNodeID(16, true, Options, 0));
                 Assert.Equal(SetSucReturnValue.SucSetSucceeded, controller.SetSUCNodeID(2, true, Options, 0));
-                Thread.Sleep(200);
-                Assert.Equal(ApplicationControllerUpdateStatuses.SUC_ID, update);
+                Assert.True(SpinWait.SpinUntil(() => update == ApplicationControllerUpdateStatuses.SUC_ID, 5000));
                 controller.GetSUCNodeID();
                 Assert.Equal(2, controller.SucNodeId);
                 Assert.Equal(TransmitStatuses.Ok, controller.SendSUCID(3, Options));

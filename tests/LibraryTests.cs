@@ -101,7 +101,7 @@ namespace Pridevex.ZWave.Tests
                 device.SetNodeInformation(true, 0x02, 0x01, new byte[] { 0x20, 0x86 });
                 device.Leds.GetByType(LedTypes.Busy).SetState(true);
                 Assert.Contains(fixture.Manager.LogDataSource, p => p.Source == "Frame" && p.IsOutgoing && Tools.ToHexString(p.Data) == "01 09 00 03 01 02 01 02 20 86 53");
-                System.Threading.Thread.Sleep(200);
+                Assert.True(System.Threading.SpinWait.SpinUntil(() => fixture.Module.Network.Leds.ContainsKey((byte)LedTypes.Busy), 5000));
                 Assert.True(fixture.Module.Network.Leds[(byte)LedTypes.Busy]);
             }
         }
