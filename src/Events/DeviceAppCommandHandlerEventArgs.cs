@@ -4,7 +4,8 @@ using System.Collections.Generic;
 namespace Pridevex.ZWave.Events
 {
     /// <summary>
-    /// Event arguments of an application command received from a node, with its parameters decoded through CommandClasses.
+    /// Event arguments of an application command received from a node, with its parameters decoded
+    /// through CommandClasses.
     /// </summary>
     public class DeviceAppCommandHandlerEventArgs : EventArgs
     {

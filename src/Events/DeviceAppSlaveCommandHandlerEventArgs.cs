@@ -1,32 +1,19 @@
-using System;
 using System.Collections.Generic;
 
 namespace Pridevex.ZWave.Events
 {
     /// <summary>
-    /// Event arguments of an application command received by a slave, with its parameters decoded through CommandClasses.
+    /// Event arguments of an application command received by a slave; the same fields as those of
+    /// a command received from a node.
     /// </summary>
-    public class DeviceAppSlaveCommandHandlerEventArgs : EventArgs
+    public class DeviceAppSlaveCommandHandlerEventArgs : DeviceAppCommandHandlerEventArgs
     {
-        public byte[] FrameBuffer;
-        public byte SourceNodeId;
-        public byte CommandClassKey;
-        public byte CommandKey;
-        /// <summary>
-        /// Null when the class or command is not in the catalogue.
-        /// </summary>
-        public List<ParameterValue> ParameterValues;
-
         /// <summary>
         /// Initialises the arguments with the given values.
         /// </summary>
         public DeviceAppSlaveCommandHandlerEventArgs(byte[] frameBuffer, byte sourceNodeId, byte commandClassKey, byte commandKey, List<ParameterValue> parameterValues)
+            : base(frameBuffer, sourceNodeId, commandClassKey, commandKey, parameterValues)
         {
-            FrameBuffer = frameBuffer;
-            SourceNodeId = sourceNodeId;
-            CommandClassKey = commandClassKey;
-            CommandKey = commandKey;
-            ParameterValues = parameterValues;
         }
     }
 }
