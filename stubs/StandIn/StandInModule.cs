@@ -32,7 +32,6 @@ namespace ZWaveStandIn
         private volatile bool mRunning;
         private byte mAckTimeout = 15, mByteTimeout = 10;
         private Node mAdded;
-        private byte mAddCommand;
 
         /// <summary>
         /// Creates a module of the given library on the named port, with the given network.
@@ -294,7 +293,6 @@ namespace ZWaveStandIn
             node.Id = mNetwork.FreeId();
             mNetwork.Nodes[node.Id] = node;
             mAdded = node;
-            mAddCommand = command;
             Callback(command, funcId, (byte)NodeStatuses.NodeFound, 0, 0);
             byte status = node.Basic <= 0x02 ? (byte)NodeStatuses.AddingRemovingController : (byte)NodeStatuses.AddingRemovingSlave;
             Callback(command, NodeInfoFrame(funcId, status, node));
