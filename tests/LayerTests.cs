@@ -46,6 +46,7 @@ namespace Pridevex.ZWave.Tests
             ScriptedTransport transport = new ScriptedTransport();
             FrameLayer frameLayer = new FrameLayer();
             frameLayer.Init(transport, new ThreadedBindingList<LogPacket>());
+            frameLayer.Open("scripted");
             IDataFrame frame = frameLayer.CreateDataFrame(FrameTypes.Request, 0x15);
             Assert.Equal(new byte[] { 0x01, 0x03, 0x00, 0x15, 0xE9 }, frame.GetFrameBuffer());
 
@@ -67,6 +68,7 @@ namespace Pridevex.ZWave.Tests
             FrameLayer frameLayer = new FrameLayer();
             ThreadedBindingList<LogPacket> log = new ThreadedBindingList<LogPacket>();
             frameLayer.Init(transport, log);
+            frameLayer.Open("scripted");
             List<FrameReceivedEventArgs> frames = new List<FrameReceivedEventArgs>();
             frameLayer.FrameReceived += frames.Add;
 
@@ -112,6 +114,7 @@ namespace Pridevex.ZWave.Tests
             SessionLayer session = new SessionLayer();
             frameLayer.Init(transport, null);
             session.Init(frameLayer, null);
+            session.Open("scripted");
             session.RequestTimeout = System.TimeSpan.FromMilliseconds(100);
             transport.Answers.Enqueue(FrameLayer.ACK);
             Assert.Throws<Exceptions.RequestTimeoutException>(() => session.ExecuteRequest(0x15, null));

@@ -29,15 +29,19 @@ namespace Pridevex.ZWave.Tests
                 Assert.Equal(LibraryModes.Slave, ZWaveManager.LibraryMode);
 
                 ISessionLayer oldSession = manager.SessionLayer;
+                IFrameLayer oldFrame = manager.FrameLayer;
+                manager.ChangeLayer(RuntimeManager.Layers.FrameLayer, "Pridevex.ZWave.SerialPortFrame.dll", "Pridevex.ZWave.SerialPortFrame.FrameLayer");
                 manager.ChangeLayer(RuntimeManager.Layers.SessionLayer, "Pridevex.ZWave.SerialPortSession.dll", "Pridevex.ZWave.SerialPortSession.SessionLayer");
                 Assert.NotSame(oldSession, manager.SessionLayer);
+                Assert.NotSame(oldFrame, manager.FrameLayer);
 
                 IController controller = fixture.Open(manager.ApplicationLayer.CreateController());
                 Assert.Equal("02.78", controller.GetVersion().Version);
                 controller.Close();
                 Assert.Contains(manager.LogDataSource, p => p.Source == "Frame" && p.IsOutgoing);
-                Assert.Contains(manager.LogDataSource, p => p.Source == "Frame" && !p.IsOutgoing && p.Data[3] == 0x15);
-                Assert.Contains(manager.LogDataSource, p => p.Source == "Session");
+                // The replaced layers hear nothing: the version answer is logged once by each layer.
+                Assert.Single(manager.LogDataSource, p => p.Source == "Frame" && !p.IsOutgoing && p.Data[3] == 0x15);
+                Assert.Single(manager.LogDataSource, p => p.Source == "Session" && !p.IsOutgoing && p.Data[3] == 0x15);
             }
         }
 

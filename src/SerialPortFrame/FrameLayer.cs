@@ -62,27 +62,27 @@ namespace Pridevex.ZWave.SerialPortFrame
         /// </summary>
         public void Init(ITransportLayer transportLayer, ThreadedBindingList<LogPacket> logDataSource)
         {
-            if (mTransportLayer != null)
-                mTransportLayer.DataReceived -= OnDataReceived;
             mTransportLayer = transportLayer;
-            mTransportLayer.DataReceived += OnDataReceived;
             mLogDataSource = logDataSource;
         }
 
         /// <summary>
-        /// Opens the named port through the transport layer.
+        /// Opens the named port through the transport layer and listens to it until Close, so a
+        /// frame layer that has been replaced while closed hears nothing.
         /// </summary>
         public void Open(string portName)
         {
             mFrame.Clear();
             mTransportLayer.Open(portName);
+            mTransportLayer.DataReceived += OnDataReceived;
         }
 
         /// <summary>
-        /// Closes the port.
+        /// Stops listening to the transport layer and closes the port.
         /// </summary>
         public void Close()
         {
+            mTransportLayer.DataReceived -= OnDataReceived;
             mTransportLayer.Close();
         }
 

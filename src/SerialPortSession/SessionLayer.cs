@@ -37,19 +37,18 @@ namespace Pridevex.ZWave.SerialPortSession
         /// </summary>
         public void Init(IFrameLayer frameLayer, ThreadedBindingList<LogPacket> logDataSource)
         {
-            if (mFrameLayer != null)
-                mFrameLayer.FrameReceived -= OnFrameReceived;
             mFrameLayer = frameLayer;
-            mFrameLayer.FrameReceived += OnFrameReceived;
             mLogDataSource = logDataSource;
         }
 
         /// <summary>
-        /// Opens the named port through the frame layer.
+        /// Opens the named port through the frame layer and listens to it until Close, so a
+        /// session layer that has been replaced while closed hears nothing.
         /// </summary>
         public void Open(string portName)
         {
             mFrameLayer.Open(portName);
+            mFrameLayer.FrameReceived += OnFrameReceived;
             if (mDispatchThread == null)
             {
                 mDispatchThread = new Thread(DispatchLoop);
@@ -59,10 +58,11 @@ namespace Pridevex.ZWave.SerialPortSession
         }
 
         /// <summary>
-        /// Closes the port.
+        /// Stops listening to the frame layer and closes the port.
         /// </summary>
         public void Close()
         {
+            mFrameLayer.FrameReceived -= OnFrameReceived;
             mFrameLayer.Close();
         }
 
