@@ -26,8 +26,10 @@ namespace Pridevex.ZWave.Tests
                 Assert.Equal(32, store.Items.Length);
 
                 store.ClearEEPROMData();
+                Assert.True(store.Store(2, 0x31));
                 store.Load();
-                Assert.Null(store.CmdClasses(2));
+                Assert.Equal(new byte[] { 0x31 }, store.CmdClasses(2));
+                Assert.Null(store.CmdClasses(8));
                 Assert.False(store.IsSupported(8, 0x25));
             }
         }

@@ -112,10 +112,14 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
             {
                 // The class table entry is written before the mask byte, so after a reload Load
                 // finds this slot non-zero and reads its mask.
-                StoreClassIndex((byte)emptyClassIndex, cmdClass);
+                if (!StoreClassIndex((byte)emptyClassIndex, cmdClass))
+                {
+                    return false;
+                }
                 // A newly claimed slot may still hold bits from earlier data, so its mask is
-                // cleared before the node's bit is set.
+                // cleared, in memory and on the chip, before the node's bit is set.
                 NodeMask[emptyClassIndex].ZWaveNodeMaskClear();
+                this.mController.Memory.PutBuffer(EEP_CLASS_START + emptyClassIndex * EEP_BITMASK_LENGTH, NodeMask[emptyClassIndex].Get(), EEP_BITMASK_LENGTH);
                 StoreNodeMaskByte(nodeId, (byte)emptyClassIndex, true);
             }
             else
@@ -250,20 +254,25 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
         /// </summary>
         /// <param name="index">Index in EEPROM for the class.</param>
         /// <param name="cmdClass">cmdClass to store.</param>
-        private void StoreClassIndex(byte index, byte cmdClass)
+        /// <returns>True when the chip accepted the entry.</returns>
+        private bool StoreClassIndex(byte index, byte cmdClass)
         {
-            storedClasses[index] = cmdClass;
-
             try
             {
-                this.mController.Memory.PutByte(EEPROM_START + index, cmdClass);
+                // The in-memory table takes the class only once the chip has it, so a failed
+                // write leaves the slot free in both.
+                if (this.mController.Memory.PutByte(EEPROM_START + index, cmdClass))
+                {
+                    storedClasses[index] = cmdClass;
+                    return true;
+                }
             }
             catch (Exception e)
             {
-                // The in-memory table has already been updated, so a failed EEPROM write leaves
-                // memory and chip out of step until the next Load.
                 Console.WriteLine(e.Message.ToString());
             }
+
+            return false;
         }
 
         /// <summary>
@@ -330,8 +339,8 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
         /// <param name="mask">The mask-array.</param>
         public static void NodeMaskSetBit(byte nodeId, byte[] mask)
         {
-            // The node id is used as the bit position directly, with no minus one. Node 9 sets bit
-            // 1 of byte 1.
+            // Node n is bit n - 1, as in NodeInMask, so node 9 sets bit 0 of byte 1.
+            nodeId--;
             mask[nodeId >> 3] |= (byte)((0x01) << (nodeId & 0x07));
         }
 
@@ -350,8 +359,9 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
             }
 
             byte[] emptyClassTable = new byte[EEP_MAX_CLASSES];
-            // Zeroing the class table marks all 32 slots free on the chip for the next Load.
+            // Zeroing the class table marks all 32 slots free, on the chip and in memory.
             this.mController.Memory.PutBuffer(EEPROM_START, emptyClassTable, EEP_MAX_CLASSES);
+            storedClasses = emptyClassTable;
         }
     }
 }
