@@ -6,6 +6,9 @@ using System.Threading;
 using Pridevex.ZWave.Devices;
 using Pridevex.ZWave.Enums;
 using Pridevex.ZWave.Events;
+using Pridevex.ZWave.SerialPortApplication;
+using Pridevex.ZWave.SerialPortFrame;
+using Pridevex.ZWave.SerialPortSession;
 using Xunit;
 
 namespace Pridevex.ZWave.Tests
@@ -95,17 +98,17 @@ namespace Pridevex.ZWave.Tests
                 Assert.Equal(0x10, added.Generic);
                 Assert.True(added.IsSlaveApi);
                 Assert.Equal(new byte[] { 0x20, 0x25, 0x85 }, added.SupportedCommandClasses);
-                Assert.Equal("LearnReady NodeFound AddingRemovingSlave ProtocolDone Done", string.Join(" ", statuses.Take(5)));
+                lock (statuses) Assert.Equal("LearnReady NodeFound AddingRemovingSlave ProtocolDone Done", string.Join(" ", statuses.Take(5)));
 
                 Assert.Equal(3, controller.RemoveNodeFromNetwork().Id);
                 Assert.False(fixture.Module.Network.Nodes.ContainsKey(3));
 
                 controller.CreateNewPrimaryCtrl(CreateNewPrimaryControllerMode.Start);
                 Assert.Equal(0x01, fixture.Module.Network.Nodes[3].Basic);
-                Assert.Contains(NodeStatuses.AddingRemovingController, statuses);
+                lock (statuses) Assert.Contains(NodeStatuses.AddingRemovingController, statuses);
 
                 controller.ControllerChange(ControllerChangeMode.Start);
-                Assert.Contains(NodeStatuses.Failed, statuses);
+                lock (statuses) Assert.Contains(NodeStatuses.Failed, statuses);
 
                 IDevice none = null;
                 Thread waiting = new Thread(() => none = controller.AddNodeToNetworkWide());
@@ -129,6 +132,44 @@ namespace Pridevex.ZWave.Tests
                 Assert.Equal(new byte[] { 0x20, 0x26, 0x85 }, node.SupportedCommandClasses);
                 Assert.Null(controller.RequestNodeInfo(9));
             }
+        }
+
+        [Fact]
+        public void ShortNodeInformationUpdatesStillReachTheirCallers()
+        {
+            LayerTests.ScriptedTransport transport = new LayerTests.ScriptedTransport();
+            FrameLayer frameLayer = new FrameLayer();
+            SessionLayer session = new SessionLayer();
+            frameLayer.Init(transport, null);
+            session.Init(frameLayer, null);
+            session.Open("scripted");
+            ApplicationLayer application = new ApplicationLayer();
+            application.Init(session);
+            IController controller = application.CreateController();
+            IDevice added = null;
+            controller.ControllerUpdated += delegate(ControllerUpdatedEventArgs e) { added = e.ChangedNode; };
+
+            transport.Receive(Frame(FrameTypes.Request, 0x49, 0x40, 4, 0));
+            Assert.True(SpinWait.SpinUntil(() => added != null, 5000));
+            Assert.Equal(4, added.Id);
+
+            transport.Answers.Enqueue(FrameLayer.ACK);
+            int written = transport.Written.Count;
+            IDevice requested = null;
+            Thread request = new Thread(() => requested = controller.RequestNodeInfo(3)) { IsBackground = true };
+            request.Start();
+            Assert.True(SpinWait.SpinUntil(() => transport.Written.Count > written, 5000));
+            transport.Receive(Frame(FrameTypes.Response, 0x60, 0x01));
+            transport.Receive(Frame(FrameTypes.Request, 0x49, 0x84, 3, 1, 4));
+            Assert.True(request.Join(5000));
+            Assert.NotNull(requested);
+        }
+
+        private static byte[] Frame(FrameTypes type, byte command, params byte[] data)
+        {
+            DataFrame frame = new DataFrame(type, command);
+            frame.AddPayload(data);
+            return frame.GetFrameBuffer();
         }
 
         [Fact]

@@ -16,7 +16,7 @@ namespace Pridevex.ZWave.Tests
         /// A transport that keeps what is written and answers each frame with the next of the
         /// given answers.
         /// </summary>
-        private class ScriptedTransport : ITransportLayer
+        internal class ScriptedTransport : ITransportLayer
         {
             public readonly List<byte[]> Written = new List<byte[]>();
             public readonly Queue<byte> Answers = new Queue<byte>();

@@ -337,6 +337,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
         {
             LogTopSession();
 
+            removedNode = null;
             waitForEvent = true;
 
             ResetSignalResponseReceived();
@@ -1325,6 +1326,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
                 catch (Exception ex)
                 {
                     Tools._writeDebugDiagnosticMessage(ex.Message, true, true);
+                    throw;
                 }
 
                 // Remove all nodes from nodes list.
@@ -1637,7 +1639,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
                                 device.Id = nodeId;
 
                                 // Add node information.
-                                if (args.Data.Length >= 3)
+                                if (args.Data.Length >= 6)
                                 {
                                     device.Capability = 0;
                                     device.Security = 0;
@@ -1706,7 +1708,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
                                     requestedNode = new Device(null);
 
                                     // Get requested information.
-                                    if (args.Data.Length >= 4)
+                                    if (args.Data.Length >= 6)
                                     {
                                         requestedNode.Id = nodeId;
                                         requestedNode.Basic = args.Data[3];
