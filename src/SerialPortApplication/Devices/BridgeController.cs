@@ -29,8 +29,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
         {
             this.LogTopSession();
 
-            // The support result is ignored here, so the request is sent even when the command is
-            // reported unsupported.
+            // With the throw flag the check throws for an unsupported command, so nothing is sent.
             this.IsSupportedSerialApiCommand(FunctionIds.FUNC_ID_ZW_SEND_SLAVE_DATA, true);
 
             // The layout is source, destination, one byte left unset, length, data, txOptions,
@@ -77,7 +76,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
         {
             this.LogTopSession();
 
-            // As in SendSlaveData, the support check does not stop the send.
+            // As in SendSlaveData, an unsupported command throws before the send.
             this.IsSupportedSerialApiCommand(FunctionIds.FUNC_ID_ZW_SEND_SLAVE_NODE_INFO, true);
 
             // Four bytes: source, destination, txOptions, sequence number; Length-2 and Length-1

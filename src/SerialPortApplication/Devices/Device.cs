@@ -1586,7 +1586,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
         /// <param name="disposing">True if dispose is to be called, false otherwise.</param>
         protected virtual void Dispose(bool disposing)
         {
-            if (disposing)
+            if (disposing && SessionLayer != null)
                 SessionLayer.ResponseReceived -= new ResponseReceivedEventHandler(OnSessionLayerResponseReceived);
         }
 
