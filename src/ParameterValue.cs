@@ -71,13 +71,13 @@ namespace Pridevex.ZWave
 				{
 					if (HasValidValue)
 					{
-						StringBuilder temp_StringBuilder = new StringBuilder();
+						StringBuilder text = new StringBuilder();
 						// Throws if HasValidValue is true while Value is null.
 						for (int i = 0; i < mValue.Length; i ++)
 						{
-							temp_StringBuilder.Append(char.ToString((char)mValue[i]));
+							text.Append(char.ToString((char)mValue[i]));
 						}
-						mStringValue = temp_StringBuilder.ToString();
+						mStringValue = text.ToString();
 					}
 					else 
 					{
@@ -99,16 +99,16 @@ namespace Pridevex.ZWave
 				{
 					if (HasValidValue)
 					{
-						StringBuilder temp_StringBuilder = new StringBuilder();
+						StringBuilder text = new StringBuilder();
 						for (int i = 0; i < mValue.Length; i++)
 						{
 							if (i != 0)
 							{
-								temp_StringBuilder.Append(" ");
+								text.Append(" ");
 							}
-                            temp_StringBuilder.Append(mValue[i].ToString("X2"));
+                            text.Append(mValue[i].ToString("X2"));
 						}
-						mHexValue = temp_StringBuilder.ToString();
+						mHexValue = text.ToString();
 					}
 					else
 					{
@@ -224,7 +224,7 @@ namespace Pridevex.ZWave
         /// </summary>
         public List<string> ToStringArray()
 		{
-			List<string> temp_List = new List<string>();
+			List<string> lines = new List<string>();
 
 			if (HasValidValue)
 			{
@@ -235,57 +235,56 @@ namespace Pridevex.ZWave
                             // This cast is never used, but it throws if ParameterDefinition is of
                             // a different type.
                             CommandClasses.Command.ParameterByte param = (CommandClasses.Command.ParameterByte)ParameterDefinition;
-                            temp_List.Add(string.Format("{0}: {1}", this.Text, this.HexValue));
+                            lines.Add(string.Format("{0}: {1}", this.Text, this.HexValue));
                             break;
                         }
                     case ParamTypes.WORD:
                     case ParamTypes.DWORD:
                     case ParamTypes.BIT_24:
                         {
-                            temp_List.Add(string.Format("{0}: {1}", this.Text, this.HexValue));
+                            lines.Add(string.Format("{0}: {1}", this.Text, this.HexValue));
                             break;
                         }
                     case ParamTypes.ARRAY:
                         {
-                            temp_List.Add(string.Format("{0}: {1}", this.Text, this.HexValue));
+                            lines.Add(string.Format("{0}: {1}", this.Text, this.HexValue));
                             break;
                         }
                     case ParamTypes.BITMASK:
                         {
-                            temp_List.Add(string.Format("{0}: {1}", this.Text, this.HexValue));
+                            lines.Add(string.Format("{0}: {1}", this.Text, this.HexValue));
                             bool didAdd = false;
-                            StringBuilder temp_stringBuilder = new StringBuilder();
-                            temp_stringBuilder.Append("nodes: ");
+                            StringBuilder nodes = new StringBuilder();
+                            nodes.Append("nodes: ");
                             // Bit j of byte i maps to number i*8+j+1, printed as three digits. For
                             // example, byte 1 with 0x05 gives "009, 011". The result is cast to
                             // byte, so numbers past 255 wrap.
                             for(int i = 0; i < this.Value.Length; i++)
                             {
-                                byte temp_Byte = this.Value[i];
+                                byte maskByte = this.Value[i];
                                 // Zero bytes are skipped because they have no set bits.
-                                if (temp_Byte != 0)
+                                if (maskByte != 0)
                                 {
-                                    byte temp_shifter = 1;
-                                    byte temp_offset = (byte)(1);
+                                    byte bit = 1;
                                     for (int j = 0; j < 8; j++)
                                     {
-                                        if ((temp_shifter & temp_Byte) != 0)
+                                        if ((bit & maskByte) != 0)
                                         {
                                             if (didAdd)
                                             {
-                                                temp_stringBuilder.Append(", ");
+                                                nodes.Append(", ");
                                             }
-                                            byte temp_nodeID = (byte)(i * 8 + j + temp_offset);
-                                            temp_stringBuilder.Append(temp_nodeID.ToString("000"));
+                                            byte nodeId = (byte)(i * 8 + j + 1);
+                                            nodes.Append(nodeId.ToString("000"));
 
                                             didAdd = true;
                                         }
-                                        temp_shifter = (byte)(temp_shifter << 1);
+                                        bit = (byte)(bit << 1);
                                     }
                                 }
                             }
                             // The "nodes: " line is added even when no bit is set.
-                            temp_List.Add(temp_stringBuilder.ToString());
+                            lines.Add(nodes.ToString());
                             break;
                         }
                     case ParamTypes.STRUCT_BYTE:
@@ -296,7 +295,7 @@ namespace Pridevex.ZWave
                             {
                                 name = "Bit Structure";
                             }
-                            temp_List.Add(string.Format("{0}: {1}", name, this.HexValue));
+                            lines.Add(string.Format("{0}: {1}", name, this.HexValue));
                             // Reads only Value[0]. Each field is masked and then shifted down:
                             // with mask 0x70, shift 4 and byte 0x35, the field is 3.
                             if (param.BitFields != null)
@@ -305,7 +304,7 @@ namespace Pridevex.ZWave
                                 {
                                     int value = (Value[0] & field.FieldMask) >> field.Shifter;
                                     string valueString = value.ToString("X2");
-                                    temp_List.Add(string.Format("{0}: {1}", field.FieldName, valueString));
+                                    lines.Add(string.Format("{0}: {1}", field.FieldName, valueString));
                                 }
                             }
                             if (param.BitFlags != null)
@@ -314,11 +313,11 @@ namespace Pridevex.ZWave
                                 {
                                     if ((Value[0] & field.FlagMask) != 0)
                                     {
-                                        temp_List.Add(string.Format("{0}: {1}", field.FlagName, "True"));
+                                        lines.Add(string.Format("{0}: {1}", field.FlagName, "True"));
                                     }
                                     else
                                     {
-                                        temp_List.Add(string.Format("{0}: {1}", field.FlagName, "False"));
+                                        lines.Add(string.Format("{0}: {1}", field.FlagName, "False"));
                                     }
                                 }
                             }
@@ -332,11 +331,11 @@ namespace Pridevex.ZWave
                                     byte value = (byte)((Value[0] & field.FieldMask) >> field.Shifter);
                                     if (field.Values[value] != null)
                                     {
-                                        temp_List.Add(string.Format("{0}: {1}", field.FieldName, field.Values[value]));
+                                        lines.Add(string.Format("{0}: {1}", field.FieldName, field.Values[value]));
                                     }
                                     else
                                     {
-                                        temp_List.Add(string.Format("{0}: {1}", field.FieldName, value.ToString("X2")));
+                                        lines.Add(string.Format("{0}: {1}", field.FieldName, value.ToString("X2")));
                                     }
                                 }
                             }
@@ -345,22 +344,22 @@ namespace Pridevex.ZWave
                     case ParamTypes.ENUM_ARRAY:
                         {
                             CommandClasses.Command.ParameterEnumArray param = (CommandClasses.Command.ParameterEnumArray)ParameterDefinition;
-                            temp_List.Add(string.Format("{0}: {1}", this.Text, this.HexValue));
+                            lines.Add(string.Format("{0}: {1}", this.Text, this.HexValue));
                             // Each byte becomes its own line: the enum name when a key matches,
                             // otherwise hex.
                             foreach(byte item in this.Value){
                                 bool didMatch = false;
-                                foreach(CommandClasses.Command.EnumValue param_item in param.EnumValues){
-                                    if (param_item.Key == item)
+                                foreach(CommandClasses.Command.EnumValue enumValue in param.EnumValues){
+                                    if (enumValue.Key == item)
                                     {
                                         didMatch = true;
-                                        temp_List.Add(string.Format("{0}", param_item.Name));
+                                        lines.Add(string.Format("{0}", enumValue.Name));
                                         break;
                                     }
                                 }
                                 if (!didMatch)
                                 {
-                                    temp_List.Add(string.Format("{0}", item.ToString("X2")));
+                                    lines.Add(string.Format("{0}", item.ToString("X2")));
                                 }
                             }
                             break;
@@ -371,21 +370,21 @@ namespace Pridevex.ZWave
                             bool didMatch = false;
                             if (param.EnumValues != null)
                             {
-                                foreach (CommandClasses.Command.EnumValue param_item in param.EnumValues)
+                                foreach (CommandClasses.Command.EnumValue enumValue in param.EnumValues)
                                 {
                                     // Only the first byte is matched, and the first matching key
                                     // wins.
-                                    if (param_item.Key == Value[0])
+                                    if (enumValue.Key == Value[0])
                                     {
                                         didMatch = true;
-                                        temp_List.Add(string.Format("{0}: {1}", this.Text, param_item.Name));
+                                        lines.Add(string.Format("{0}: {1}", this.Text, enumValue.Name));
                                         break;
                                     }
                                 }
                             }
                             if (!didMatch)
                             {
-                                temp_List.Add(string.Format("{0}: {1}", this.Text, this.HexValue));
+                                lines.Add(string.Format("{0}: {1}", this.Text, this.HexValue));
                             }
                             break;
                         }
@@ -395,23 +394,23 @@ namespace Pridevex.ZWave
                             // The byte at ParamDescLoc.ParamStart in the whole payload picks the
                             // flag set. A flag matches only if its Key equals that byte plus one
                             // and its mask equals Value[0].
-                            byte param_byte = this.Payload[param.ParamDescLoc.ParamStart];
+                            byte paramStartByte = this.Payload[param.ParamDescLoc.ParamStart];
                             bool didMatch = false;
                             if (param.BitFlags != null)
                             {
-                                foreach (CommandClasses.Command.BitFlag param_item in param.BitFlags)
+                                foreach (CommandClasses.Command.BitFlag flag in param.BitFlags)
                                 {
-                                    if (param_item.FlagMask == Value[0] && param_item.Key == param_byte + 1)
+                                    if (flag.FlagMask == Value[0] && flag.Key == paramStartByte + 1)
                                     {
                                         didMatch = true;
-                                        temp_List.Add(string.Format("{0}: {1}", this.Text, param_item.FlagName));
+                                        lines.Add(string.Format("{0}: {1}", this.Text, flag.FlagName));
                                         break;
                                     }
                                 }
                             }
                             if (!didMatch)
                             {
-                                temp_List.Add(string.Format("{0}: {1}", this.Text, this.HexValue));
+                                lines.Add(string.Format("{0}: {1}", this.Text, this.HexValue));
                             }
                             break;
                         }
@@ -421,32 +420,32 @@ namespace Pridevex.ZWave
                             bool didMatch = false;
                             if (param.ConstantValues != null)
                             {
-                                foreach (CommandClasses.Command.ConstantValue param_item in param.ConstantValues)
+                                foreach (CommandClasses.Command.ConstantValue constant in param.ConstantValues)
                                 {
                                     // Matches by comparing FlagMask to the whole first byte, not
                                     // by masking.
-                                    if (param_item.FlagMask == Value[0])
+                                    if (constant.FlagMask == Value[0])
                                     {
                                         didMatch = true;
-                                        temp_List.Add(string.Format("{0}: {1}", this.Text, param_item.FlagName));
+                                        lines.Add(string.Format("{0}: {1}", this.Text, constant.FlagName));
                                         break;
                                     }
                                 }
                             }
                             if (!didMatch)
                             {
-                                temp_List.Add(string.Format("{0}: {1}", this.Text, this.HexValue));
+                                lines.Add(string.Format("{0}: {1}", this.Text, this.HexValue));
                             }
                             break;
                         }
                     case ParamTypes.VARIANT:
                         {
-                            temp_List.Add(string.Format("{0}: {1}", this.Text, this.HexValue));
+                            lines.Add(string.Format("{0}: {1}", this.Text, this.HexValue));
                             break;
                         }
                     case ParamTypes.MARKER:
                         {
-                            temp_List.Add(string.Format("Marker: {0}", this.HexValue));
+                            lines.Add(string.Format("Marker: {0}", this.HexValue));
                             break;
                         }
                     // An unlisted type adds no lines, so the list comes back empty.
@@ -458,10 +457,10 @@ namespace Pridevex.ZWave
 			}
 			else
 			{
-                temp_List.Add(string.Format("{0}: {1}", this.Text, "N/A"));
+                lines.Add(string.Format("{0}: {1}", this.Text, "N/A"));
 			}
 
-			return temp_List;
+			return lines;
 		}
 		/// <summary>
 		/// Starts as an empty list, so readers get an empty list rather than null until something
