@@ -572,7 +572,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
             {
                 // Bit 7 of the capability byte marks a listening node. Example: 0x80 or 0xD3 gives
                 // true, 0x53 gives false.
-                return ((Capability & (byte)0x80) == 0) ? false : true;
+                return ((Capability & 0x80) == 0) ? false : true;
             }
         }
         /// <summary>
@@ -909,7 +909,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
                     Pridevex.ZWave.Enums.Constants.BLANK_VALUE = 0x00;
                     Pridevex.ZWave.Enums.Constants.FLASH_SIZE = 0x010000;
                     Pridevex.ZWave.Enums.Constants.PAGES_IN_FLASH = 256;
-                    ChipType = 4;
+                    ChipType = (byte)ChipTypes.ZW040x;
                     // Replaces the page list with PAGES_IN_FLASH null entries, discarding any
                     // pages already read.
                     Flash.Pages = new List<IFlashPage>(new IFlashPage[Pridevex.ZWave.Enums.Constants.PAGES_IN_FLASH]);
@@ -921,9 +921,9 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
                     Pridevex.ZWave.Enums.Constants.PAGES_IN_FLASH = 128;
                     Flash.Pages = new List<IFlashPage>(new IFlashPage[Pridevex.ZWave.Enums.Constants.PAGES_IN_FLASH]);
                     if (signature[6] >= 6)
-                        ChipType = 3;
+                        ChipType = (byte)ChipTypes.ZW030x;
                     else
-                        ChipType = 2;
+                        ChipType = (byte)ChipTypes.ZW020x;
                 }
                 else if (signature[3] == 0x9E && signature[4] == 0x95)
                 {
@@ -931,10 +931,10 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
                     Pridevex.ZWave.Enums.Constants.FLASH_SIZE = 0x08000;
                     Pridevex.ZWave.Enums.Constants.PAGES_IN_FLASH = 256;
                     Flash.Pages = new List<IFlashPage>(new IFlashPage[Pridevex.ZWave.Enums.Constants.PAGES_IN_FLASH]);
-                    ChipType = 1;
+                    ChipType = (byte)ChipTypes.ZW010x;
                 }
                 else
-                    ChipType = 0;
+                    ChipType = (byte)ChipTypes.UNKNOWN;
 
                 // Derived from whichever branch ran above; for an unrecognized signature the
                 // previous FLASH_SIZE and PAGES_IN_FLASH are reused. Example: 0x010000 / 256 = 256
@@ -1177,7 +1177,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
 
                     // Bit 0 of the second byte marks a slave API device; this also controls the
                     // extra slave event raised in OnSessionLayerResponseReceived.
-                    IsSlaveApi = ((initData[1] & (byte)0x01) != 0) ? true : false;
+                    IsSlaveApi = ((initData[1] & 0x01) != 0) ? true : false;
 
                     byte initCapsCount = initData[2];
 
@@ -1304,7 +1304,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
         public byte CalculateWriteCycle(float xtalFrequencyMHz)
         {
             byte writeCycle = 0;
-            if (ChipType == 1)
+            if (ChipType == (byte)ChipTypes.ZW010x)
             {
                 // -1 means use the default crystal frequency for the chip type. Example: chip type
                 // 1 gives 30 * 7.3 / 16 = 13.6875, truncated to 13; chip types 2 or 3 give 30 * 32
@@ -1314,7 +1314,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
 
                 writeCycle = (byte)((30.0 * xtalFrequencyMHz) / 16.0);
             }
-            else if (ChipType == 2 || ChipType == 3)
+            else if (ChipType == (byte)ChipTypes.ZW020x || ChipType == (byte)ChipTypes.ZW030x)
             {
                 if (xtalFrequencyMHz == -1)
                     xtalFrequencyMHz = 32.0F;
