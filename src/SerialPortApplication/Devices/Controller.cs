@@ -105,19 +105,19 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
                 // is only as current as the last call to that method.
                 ControllerRoles role = ControllerRoles.None;
 
-                if ((Capability & 0x01) != 0)
+                if ((Capability & (byte)ControllerCapabilities.IS_SECONDARY) != 0)
                     role |= ControllerRoles.Secondary;
 
-                if ((Capability & 0x10) != 0)
+                if ((Capability & (byte)ControllerCapabilities.IS_SUC) != 0)
                     role |= ControllerRoles.SUC;
 
-                if ((Capability & 0x02) != 0)
+                if ((Capability & (byte)ControllerCapabilities.ON_OTHER_NETWORK) != 0)
                     role |= ControllerRoles.OtherNetwork;
 
-                if ((Capability & 0x08) != 0)
+                if ((Capability & (byte)ControllerCapabilities.IS_REAL_PRIMARY) != 0)
                     role |= ControllerRoles.RealPrimary;
 
-                if ((Capability & 0x04) != 0)
+                if ((Capability & (byte)ControllerCapabilities.NODEID_SERVER_PRESENT) != 0)
                     role |= ControllerRoles.NodeIdServerPresent;
 
                 // A controller can function as both a SUC and a SIS. This is relevant, if new controllers in Inclusion 
@@ -211,7 +211,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
                 }
                 else if (nodeId == this.Id)
                 {
-                    device = (Device)this;
+                    device = this;
                 }
             }
 
@@ -880,7 +880,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
                     (response[2] != null) &&
                     (response[2].Length > 1))
                 {
-                    if (response[2][0] == 0x22)
+                    if (response[2][0] == (byte)Pridevex.ZWave.Enums.RequestNeighborUpdateStatuses.RequestNeighborUpdateDone)
                     {
                         byte[] data = response[2];
 
@@ -932,7 +932,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
         {
             LogTopSession();
 
-            bool flag = false;
+            bool success = false;
             // The layout is the node id followed by 29 mask bytes. Unlike the MR request, no
             // sequence number is appended.
             byte[] bytes = new byte[30];
@@ -951,10 +951,10 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
             {
                 // A first response byte of 0x00 is the only value treated as success.
                 if (response[0] == 0x00)
-                    flag = true;
+                    success = true;
             }
 
-            return flag;
+            return success;
         }
 
         /// <summary>
@@ -991,7 +991,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
             LogTopSession();
 
             // Stays SucUndefined when unsupported or when the reply is malformed.
-            SetSucReturnValue mStatus = SetSucReturnValue.SucUndefined;
+            SetSucReturnValue status = SetSucReturnValue.SucUndefined;
 
             if (IsSupportedSerialApiCommand(CommandTypes.SerialApiSetSucNodeId, 
                 true))
@@ -1017,7 +1017,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
                         (response[1] != null) &&
                         (response[1].Length > 1))
                     {
-                        mStatus = (SetSucReturnValue)response[1][1];
+                        status = (SetSucReturnValue)response[1][1];
                     }
                 }
                 else
@@ -1038,13 +1038,13 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
                         (response.Length > 0) && 
                         (response[0] == 0x01))
                     {
-                        mStatus = SetSucReturnValue.SucSetSucceeded;
+                        status = SetSucReturnValue.SucSetSucceeded;
                     }
 
                 }
             }
 
-            return mStatus;
+            return status;
         }
 
         /// <summary>
@@ -1612,7 +1612,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
                     break;
 
                 // Application controller update.
-                case 0x49:
+                case (byte)CommandTypes.CmdApplicationControllerUpdate:
                     {
                         // In this frame the status comes first: Data[0] is the update status and
                         // Data[1] the node id. Node types start at Data[3], and command classes
@@ -1770,7 +1770,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
                         // keeps the caller waiting.
                         if (args.Data.Length == 2)
                         {
-                            if (args.Data[1] == 0x22)
+                            if (args.Data[1] == (byte)Pridevex.ZWave.Enums.RequestNeighborUpdateStatuses.RequestNeighborUpdateDone)
                             {
                                 mRequestNodeNeighborUpdateResult = 
                                     Pridevex.ZWave.Enums.RequestNeighborUpdateStatuses.RequestNeighborUpdateDone;
@@ -1778,7 +1778,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
                                 SetSignalResponseReceived();
                             }
 
-                            if (args.Data[1] == 0x23)
+                            if (args.Data[1] == (byte)Pridevex.ZWave.Enums.RequestNeighborUpdateStatuses.RequestNeighborUpdateFailed)
                             {
                                 mRequestNodeNeighborUpdateResult = 
                                     Pridevex.ZWave.Enums.RequestNeighborUpdateStatuses.RequestNeighborUpdateFailed;
