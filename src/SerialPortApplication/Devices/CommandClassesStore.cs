@@ -37,7 +37,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
         /// index.
         /// </summary>
         private byte[] storedClasses = new byte[EEP_MAX_CLASSES];
-        private NodeBitmask[] NodeMask;
+        private NodeBitmask[] mNodeMasks;
 
         /// <summary>
         /// Creates an object of the class CommandClassesStore. 
@@ -56,12 +56,12 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
         {
             // Every mask is created empty first, so slots that are free or fail to read still have
             // a usable, empty mask. Load must run before Store, CmdClasses, IsSupported, Items or
-            // ClearEEPROMData, which use NodeMask.
-            this.NodeMask = new NodeBitmask[EEP_MAX_CLASSES];
+            // ClearEEPROMData, which use the node masks.
+            this.mNodeMasks = new NodeBitmask[EEP_MAX_CLASSES];
 
             for (int i = 0; i < EEP_MAX_CLASSES; i++)
             {
-                this.NodeMask[i] = new NodeBitmask(EEP_BITMASK_LENGTH);                   
+                this.mNodeMasks[i] = new NodeBitmask(EEP_BITMASK_LENGTH);                   
             }
 
             GetStoredClassTable();
@@ -118,8 +118,8 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
                 }
                 // A newly claimed slot may still hold bits from earlier data, so its mask is
                 // cleared, in memory and on the chip, before the node's bit is set.
-                NodeMask[emptyClassIndex].ZWaveNodeMaskClear();
-                this.mController.Memory.PutBuffer(EEP_CLASS_START + emptyClassIndex * EEP_BITMASK_LENGTH, NodeMask[emptyClassIndex].Get(), EEP_BITMASK_LENGTH);
+                mNodeMasks[emptyClassIndex].ZWaveNodeMaskClear();
+                this.mController.Memory.PutBuffer(EEP_CLASS_START + emptyClassIndex * EEP_BITMASK_LENGTH, mNodeMasks[emptyClassIndex].Get(), EEP_BITMASK_LENGTH);
                 StoreNodeMaskByte(nodeId, (byte)emptyClassIndex, true);
             }
             else
@@ -142,7 +142,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
             int CmdClassIndex = 0;
             for (uint i = 0; i < EEP_MAX_CLASSES; i++)
             {
-                if (storedClasses[i] != 0 && NodeMask[i].ZWaveNodeMaskNodeIn(nodeId))
+                if (storedClasses[i] != 0 && mNodeMasks[i].ZWaveNodeMaskNodeIn(nodeId))
                 {
                     Result[CmdClassIndex++] = storedClasses[i];
                 }
@@ -176,11 +176,11 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
             byte maskNo = CmdClassToIndex(cmdClass);
             // 0xFF is the not-found marker from CmdClassToIndex. It is safe to use because a slot
             // index never exceeds 31.
-            return (maskNo == 0xFF) ? false : (NodeMask[maskNo].ZWaveNodeMaskNodeIn(nodeId));
+            return (maskNo == 0xFF) ? false : (mNodeMasks[maskNo].ZWaveNodeMaskNodeIn(nodeId));
         }
 
         /// <summary>
-        /// Converts a command class to a index for the NodeMask stored in the device memory.
+        /// Converts a command class to a index for the node mask stored in the device memory.
         /// </summary>
         /// <param name="cmdClass">The class to get the index for.</param>
         /// <returns>Nodemask index is returned.</returns>
@@ -215,17 +215,15 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
 
             if (val)
             {
-                this.NodeMask[index].ZWaveNodeMaskSetBit(nodeId);                
+                this.mNodeMasks[index].ZWaveNodeMaskSetBit(nodeId);                
             }
             else
             {
-                this.NodeMask[index].ZWaveNodeMaskClearBit(nodeId);                
+                this.mNodeMasks[index].ZWaveNodeMaskClearBit(nodeId);                
             }
-            byte val1 = NodeMask[index].Get(nodeId);
-
             // Only the single mask byte holding this node's bit is written, not the whole 29-byte
             // mask.
-            this.mController.Memory.PutByte(offset + maskIndex, val1);
+            this.mController.Memory.PutByte(offset + maskIndex, mNodeMasks[index].Get(nodeId));
         }
 
         /// <summary>
@@ -237,15 +235,15 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
             try
             {
                 byte[] mask = this.mController.Memory.GetBuffer(EEP_CLASS_START + (uint)(maskNo * EEP_BITMASK_LENGTH), EEP_BITMASK_LENGTH);
-                if (this.NodeMask.Length > maskNo)
+                if (this.mNodeMasks.Length > maskNo)
                 {
-                    this.NodeMask[maskNo].Store(mask);
+                    this.mNodeMasks[maskNo].Store(mask);
                 }
             }
             catch (Exception e)
             {
                 // A failed mask read leaves that mask empty and is only written to the console.
-                Console.WriteLine(e.Message.ToString());
+                Console.WriteLine(e.Message);
             }
         }
 
@@ -269,7 +267,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
             }
             catch (Exception e)
             {
-                Console.WriteLine(e.Message.ToString());
+                Console.WriteLine(e.Message);
             }
 
             return false;
@@ -293,7 +291,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
             catch (Exception e)
             {
                 // A read failure is logged, and the store continues with the table it already has.
-                Tools._writeDebugDiagnosticMessage("GetStoredClassTable" + e.Message.ToString(),true, true);
+                Tools._writeDebugDiagnosticMessage("GetStoredClassTable" + e.Message,true, true);
             }
         }
 
@@ -304,7 +302,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
         {
             get
             {
-                return this.NodeMask;
+                return this.mNodeMasks;
             }
         }
 
@@ -352,10 +350,9 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
             int i;
             for (i = 0; i < EEP_MAX_CLASSES; i++)
             {
-                this.NodeMask[i].ZWaveNodeMaskClear();
-                // 288 and 29 equal EEP_CLASS_START and EEP_BITMASK_LENGTH, so this writes the same
-                // 29-byte areas that Load reads.
-                this.mController.Memory.PutBuffer((uint)(288 + i * 29), NodeMask[i].Get(), 29);
+                this.mNodeMasks[i].ZWaveNodeMaskClear();
+                // The same 29-byte areas that Load reads.
+                this.mController.Memory.PutBuffer(EEP_CLASS_START + (uint)(i * EEP_BITMASK_LENGTH), mNodeMasks[i].Get(), EEP_BITMASK_LENGTH);
             }
 
             byte[] emptyClassTable = new byte[EEP_MAX_CLASSES];
