@@ -117,9 +117,9 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
         private byte GetGroupsCount(byte[] response)
         {
             byte lret = 0;
-            // Needs more than 7 bytes and 4 at index 3. The payload length sits at index 6 and the
-            // command class at index 7.
-            if ((null != response) && (7 < response.Length) && (4 == response[3]))
+            // Needs more than 7 bytes and an application command at index 3. The payload length
+            // sits at index 6 and the command class at index 7.
+            if ((null != response) && (7 < response.Length) && ((byte)Pridevex.ZWave.Enums.CommandTypes.CmdApplicationCommandHandler == response[3]))
             {
                 byte data_len = response[6];
                 // For data_len = 5 the response needs at least 13 bytes, and data gets bytes 9 to
@@ -161,7 +161,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
         private byte[] GetNodesInGroup(byte[] response)
         {
             byte[] lret = null;
-            if ((null != response) && (7 < response.Length) && (4 == response[3]))
+            if ((null != response) && (7 < response.Length) && ((byte)Pridevex.ZWave.Enums.CommandTypes.CmdApplicationCommandHandler == response[3]))
             {
                 byte data_len = response[6];
                 if (response.Length > (data_len + 7))
