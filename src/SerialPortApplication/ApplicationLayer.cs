@@ -14,8 +14,7 @@ namespace Pridevex.ZWave.SerialPortApplication
 
         public IController CreateController()
         {
-            Controller c = new Controller(mSessionLayer);
-            return c;
+            return new Controller(mSessionLayer);
         }
 
         /// <summary>
@@ -34,8 +33,7 @@ namespace Pridevex.ZWave.SerialPortApplication
 
         public IBridgeController CreateBridgeController()
         {
-            BridgeController c = new BridgeController(mSessionLayer);
-            return c;
+            return new BridgeController(mSessionLayer);
         }
 
         public IBridgeController CreateBridgeController(VersionInfo version, string serialPortName)
@@ -47,7 +45,7 @@ namespace Pridevex.ZWave.SerialPortApplication
         {
             // Each new device gets three LEDs, pass, error and busy, all on the same session
             // layer.
-            Device d = new Device(mSessionLayer)
+            return new Device(mSessionLayer)
             {
                 Leds =
                     { 
@@ -56,13 +54,11 @@ namespace Pridevex.ZWave.SerialPortApplication
                     new Pridevex.ZWave.SerialPortApplication.Devices.DeviceLed(mSessionLayer, LedTypes.Busy),
                 }
             };
-            return d;
         }
 
         public IEnhancedSlave CreateEnhancedSlave()
         {
-            EnhancedSlave s = new EnhancedSlave(mSessionLayer);
-            return s;
+            return new EnhancedSlave(mSessionLayer);
         }
 
         public IEnhancedSlave CreateEnhancedSlave(VersionInfo version, string serialPortName)
@@ -72,8 +68,7 @@ namespace Pridevex.ZWave.SerialPortApplication
 
         public IInstallerController CreateInstallerController()
         {
-            InstallerController c = new InstallerController(mSessionLayer);
-            return c;
+            return new InstallerController(mSessionLayer);
         }
 
         public IInstallerController CreateInstallerController(VersionInfo version, string serialPortName)
@@ -83,8 +78,7 @@ namespace Pridevex.ZWave.SerialPortApplication
 
         public IRoutingSlave CreateRoutingSlave()
         {
-            RoutingSlave s = new RoutingSlave(mSessionLayer);
-            return s;
+            return new RoutingSlave(mSessionLayer);
         }
 
         public IRoutingSlave CreateRoutingSlave(VersionInfo version, string serialPortName)
@@ -94,8 +88,7 @@ namespace Pridevex.ZWave.SerialPortApplication
 
         public ISlave CreateSlave()
         {
-            Slave s = new Slave(mSessionLayer);
-            return s;
+            return new Slave(mSessionLayer);
         }
 
         public ISlave CreateSlave(VersionInfo version, string serialPortName)
@@ -105,8 +98,7 @@ namespace Pridevex.ZWave.SerialPortApplication
 
         public IStaticUpdateController CreateStaticUpdateController()
         {
-            StaticUpdateController c = new StaticUpdateController(mSessionLayer);
-            return c;
+            return new StaticUpdateController(mSessionLayer);
         }
 
         public IStaticUpdateController CreateStaticUpdateController(VersionInfo version, string serialPortName)
@@ -116,8 +108,7 @@ namespace Pridevex.ZWave.SerialPortApplication
 
         public IZensorNetRoutingSlave CreateZensorNetRoutingSlave()
         {
-            Pridevex.ZWave.SerialPortApplication.Devices.ZensorNetRoutingSlave s = new Pridevex.ZWave.SerialPortApplication.Devices.ZensorNetRoutingSlave(mSessionLayer);
-            return s;
+            return new ZensorNetRoutingSlave(mSessionLayer);
         }
 
         public IZensorNetRoutingSlave CreateZensorNetRoutingSlave(VersionInfo version, string serialPortName)
