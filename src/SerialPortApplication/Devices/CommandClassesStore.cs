@@ -86,6 +86,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
         {
             uint i = 0;
             uint emptyClassIndex = EEP_MAX_CLASSES;
+            bool stored;
             
             for (i = 0; i < EEP_MAX_CLASSES; i++)
             {
@@ -106,7 +107,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
             // slot.
             if (i < EEP_MAX_CLASSES)
             {
-                StoreNodeMaskByte(nodeId, (byte)i, true);
+                stored = StoreNodeMaskByte(nodeId, (byte)i, true);
             }
             else if (emptyClassIndex < EEP_MAX_CLASSES)
             {
@@ -119,8 +120,8 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
                 // A newly claimed slot may still hold bits from earlier data, so its mask is
                 // cleared, in memory and on the chip, before the node's bit is set.
                 mNodeMasks[emptyClassIndex].ZWaveNodeMaskClear();
-                this.mController.Memory.PutBuffer(EEP_CLASS_START + emptyClassIndex * EEP_BITMASK_LENGTH, mNodeMasks[emptyClassIndex].Get(), EEP_BITMASK_LENGTH);
-                StoreNodeMaskByte(nodeId, (byte)emptyClassIndex, true);
+                stored = this.mController.Memory.PutBuffer(EEP_CLASS_START + emptyClassIndex * EEP_BITMASK_LENGTH, mNodeMasks[emptyClassIndex].Get(), EEP_BITMASK_LENGTH);
+                stored &= StoreNodeMaskByte(nodeId, (byte)emptyClassIndex, true);
             }
             else
             {
@@ -128,7 +129,8 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
                 return false;
             }
 
-            return true;
+            // False when the chip did not take a mask write, so the node is not kept after a reload.
+            return stored;
         }
 
         /// <summary>
@@ -205,7 +207,8 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
         /// <param name="nodeId">NodeId of the node.</param>
         /// <param name="index">Index in the class table for the nodemask.</param>
         /// <param name="val">Value to be set true</param>
-        private void StoreNodeMaskByte(byte nodeId, byte index, bool val)
+        /// <returns>True when the chip accepted the byte.</returns>
+        private bool StoreNodeMaskByte(byte nodeId, byte index, bool val)
         {
             // Example: class slot 1 and node 17 give offset 288 + 29 = 317 and mask byte
             // (17 - 1) >> 3 = 2, so EEPROM byte 319 is written. Node n is bit n - 1, as in
@@ -223,7 +226,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
             }
             // Only the single mask byte holding this node's bit is written, not the whole 29-byte
             // mask.
-            this.mController.Memory.PutByte(offset + maskIndex, mNodeMasks[index].Get(nodeId));
+            return this.mController.Memory.PutByte(offset + maskIndex, mNodeMasks[index].Get(nodeId));
         }
 
         /// <summary>
