@@ -8,7 +8,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
     /// </summary>
     public class Association : IAssociation
     {
-        private IController Controller;
+        private IController mController;
 
         /// <summary>
         /// Create an association
@@ -16,7 +16,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
         /// <param name="controller">The controller that is associated</param>
         public Association(IController controller)
         {
-            this.Controller = controller;
+            this.mController = controller;
         }
 
         /// <summary>
@@ -28,12 +28,11 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
         /// </returns>
         public byte GetGroupings(byte nodeId)
         {
-            byte lret = 0x00;
             // The reply is not read, so this always returns 0; the transmit status is thrown away
             // too.
-            this.Controller.SendData(nodeId, Pridevex.ZWave.FrameGenerator.Zw_AssociationGroupingsGetFrame(), Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionAcknowledge | Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionAutoRoute | Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionExplore);
+            this.mController.SendData(nodeId, Pridevex.ZWave.FrameGenerator.Zw_AssociationGroupingsGetFrame(), Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionAcknowledge | Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionAutoRoute | Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionExplore);
 
-            return lret;
+            return 0;
         }
 
         /// <summary>
@@ -44,12 +43,11 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
         /// <returns>associated nodes</returns>
         public byte[] GetAssociations(byte groupId, byte nodeId)
         {
-            byte[] lret = null;
             // Always returns null; the report only comes back as a separate frame, and this method
             // does not wait for it.
-            this.Controller.SendData(nodeId, Pridevex.ZWave.FrameGenerator.Zw_AssociationGetFrame(groupId), Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionAcknowledge | Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionAutoRoute | Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionExplore);
+            this.mController.SendData(nodeId, Pridevex.ZWave.FrameGenerator.Zw_AssociationGetFrame(groupId), Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionAcknowledge | Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionAutoRoute | Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionExplore);
 
-            return lret;
+            return null;
         }
 
         /// <summary>
@@ -72,12 +70,12 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
                 {
                     // One return route is assigned for each target node, before the set frame is
                     // sent.
-                    this.Controller.AssignReturnRoute(srcNode.Id, n);
+                    this.mController.AssignReturnRoute(srcNode.Id, n);
                 }
             }
 
             Pridevex.ZWave.Enums.TransmitStatuses res =
-                                    this.Controller.SendData(
+                                    this.mController.SendData(
                                         srcNode.Id,
                                         Pridevex.ZWave.FrameGenerator.Zw_AssociationSetFrame(groupId, nodes),
                                         Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionAcknowledge | Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionAutoRoute | Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionExplore);
@@ -100,11 +98,11 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
             if (assignRoutes && srcNode.Basic == (byte)Pridevex.ZWave.Enums.Command.BasicTypes.BasicTypeRoutingSlave)
             {
                 // Removes all return routes of the source node, not only those to the given nodes.
-                this.Controller.DeleteReturnRoute(srcNode.Id);
+                this.mController.DeleteReturnRoute(srcNode.Id);
             }
 
             Pridevex.ZWave.Enums.TransmitStatuses res =
-                                this.Controller.SendData(
+                                this.mController.SendData(
                                     srcNode.Id,
                                     Pridevex.ZWave.FrameGenerator.Zw_AssociationRemoveFrame(groupId, nodes),
                                     Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionAcknowledge | Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionAutoRoute | Pridevex.ZWave.Enums.TransmitOptions.TransmitOptionExplore);
