@@ -219,7 +219,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
         }
 
         /// <summary>
-        /// This method can be used in new apps to determin if a given node id is a virtualnode.
+        /// This method can be used in new apps to determine if a given node id is a virtual node.
         /// </summary>
         /// <param name="nodeId">nodeId</param>
         public bool IsVirtualNode(byte nodeId)
@@ -237,7 +237,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
                     );
 
                 // Any nonzero first byte means the node is virtual.
-                isVirtualNode = (response[0] == 0 ? false : true);
+                isVirtualNode = response[0] != 0;
             }
 
             return isVirtualNode;
@@ -308,8 +308,8 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
 
             ResetSignalResponseReceived();
             
-            // The wait below runs even when the command is unsupported, so the caller then blocks
-            // until the signal is set some other way, such as by StopRequest.
+            // With the throw flag an unsupported command throws here, so the wait below only runs
+            // once the request is sent.
             if (IsSupportedSerialApiCommand(CommandTypes.SerialApiALM, 
                 true))
             {
@@ -356,7 +356,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
                     );
             }
 
-            // Wait for node rempval to complete.
+            // Wait for node removal to complete.
             WaitOneSignalResponseReceived();
             waitForEvent = false;
 
@@ -383,7 +383,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
             if (IsSupportedSerialApiCommand(CommandTypes.SerialApiRNI,
                 true))
             {
-                // Request node infomation.
+                // Request node information.
                 SessionLayer.ExecuteRequest(
                     CommandTypes.SerialApiRNI,
                     new byte[]
@@ -767,7 +767,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
 
             waitForEvent = true;
 
-            // Contruct result node.
+            // Construct result node.
             addedNode = new Device(
                 null
             );
@@ -903,7 +903,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
         }
 
         /// <summary>
-        /// This function is used to get the neigbor list from the perspective of a given NodeId.
+        /// This function is used to get the neighbor list from the perspective of a given NodeId.
         /// </summary>
         /// <param name="nodeId">Node id.</param>
         /// <param name="removeBad">Set to 1 to remove the bad link based on the neighbor table.</param>
@@ -1290,7 +1290,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
                 case (byte)CommandTypes.SerialApiCreateNewPrimary:
                     SessionLayer.ExecuteNonRequest(
                        CommandTypes.SerialApiCreateNewPrimary,
-                       new byte[] { 0x05 }
+                       new byte[] { (byte)CreateNewPrimaryControllerMode.Stop }
                        );
                     break;
 
@@ -1448,7 +1448,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
                                 // whatever value it held before this frame.
                                 if (args.Data.Length >= 4 && args.Data[3] >= 0x03) // node info length >= 3
                                 {
-                                    // Contruct result node.
+                                    // Construct result node.
                                     addedNode = new Device(null);
 
                                     addedNode.Id = nodeId;
@@ -1566,7 +1566,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
                                 // fresh device that carries only the id from Data[2].
                                 byte nodeId = args.Data[2];
 
-                                // Contruct result node.
+                                // Construct result node.
                                 removedNode = new Device(null);
 
                                 removedNode.Id = nodeId;
@@ -1633,7 +1633,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
 
                             // Wait to inform the command class, that a new node has been added.
                             case ApplicationControllerUpdateStatuses.ADD_DONE:
-                                // Contruct result node.
+                                // Construct result node.
                                 IDevice device = new Device(null);
 
                                 device.Id = nodeId;
