@@ -29,7 +29,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
         public event DeviceAppCommandHandler_BridgeEventHandler ApplicationCommandHandler_BridgeEvent;
 
         /// <summary>
-        /// The Serial API given in the contstructor
+        /// The Serial API given in the constructor
         /// </summary>
         public ISessionLayer SessionLayer { get { return mSessionLayer; } }
 
@@ -59,7 +59,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
         /// <summary>
         /// Constructor.  Creates a device object with the given underlying Session Layer connection.
         /// </summary>
-        /// <param name="sessionLayer">Cesssion layer object providing the device connectivity.</param>
+        /// <param name="sessionLayer">Session layer object providing the device connectivity.</param>
         public Device(ISessionLayer sessionLayer)
         {
             mSessionLayer = sessionLayer;
@@ -572,7 +572,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
             {
                 // Bit 7 of the capability byte marks a listening node. Example: 0x80 or 0xD3 gives
                 // true, 0x53 gives false.
-                return ((Capability & 0x80) == 0) ? false : true;
+                return (Capability & 0x80) != 0;
             }
         }
         /// <summary>
@@ -1115,7 +1115,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
         /// <summary>
         /// Checks if a given serial API command has been implemented.
         /// </summary>
-        /// <param name="commandId">The command to check for implemnentation.</param>
+        /// <param name="commandId">The command to check for implementation.</param>
         /// <returns>True if it has been implemented.</returns>
         public bool IsSupportedSerialApiCommand(byte commandId)
         {
@@ -1125,7 +1125,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
         /// <summary>
         /// Checks if a given serial API command has been implemented.
         /// </summary>
-        /// <param name="commandId">The command to check for implemnentation.</param>
+        /// <param name="commandId">The command to check for implementation.</param>
         /// <param name="throwException">If true, throws an exception, otherwise does not.</param>
         /// <returns>True if it has been implemented.</returns>
         public bool IsSupportedSerialApiCommand(byte commandId, bool throwException)
@@ -1177,7 +1177,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
 
                     // Bit 0 of the second byte marks a slave API device; this also controls the
                     // extra slave event raised in OnSessionLayerResponseReceived.
-                    IsSlaveApi = ((initData[1] & 0x01) != 0) ? true : false;
+                    IsSlaveApi = (initData[1] & 0x01) != 0;
 
                     byte initCapsCount = initData[2];
 
@@ -1199,7 +1199,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
         /// <summary>
         /// Sets the Bootloader mode.
         /// </summary>
-        /// <param name="enable">True if booloader mode should be enabled.</param>
+        /// <param name="enable">True if bootloader mode should be enabled.</param>
         public bool SetBootLoaderMode(bool enable)
         {
             LogTopSession();
@@ -1288,7 +1288,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
         }
 
         /// <summary>
-        /// Calculates the write cycle from the given device information using teh Command Specification.
+        /// Calculates the write cycle from the given device information using the Command Specification.
         /// </summary>
         /// <returns>The write cycle.</returns>
         public byte CalculateWriteCycle()
@@ -1297,7 +1297,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
         }
 
         /// <summary>
-        /// Calculates the write cycle from the given device information using teh Command Specification.
+        /// Calculates the write cycle from the given device information using the Command Specification.
         /// </summary>
         /// <param name="xtalFrequencyMHz">The xtal frequency in megahertz of the device.</param>
         /// <returns>The write cycle.</returns>
