@@ -48,7 +48,7 @@ namespace Pridevex.ZWave
         ENUM = 8,
 
         /// <summary>
-        /// Parameter holding a list of uniqie 8 bit values arranged in read-only array of defined element length.
+        /// Parameter holding a list of unique 8 bit values arranged in read-only array of defined element length.
         /// </summary>
         ENUM_ARRAY = 9,
 

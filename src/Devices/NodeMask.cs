@@ -13,7 +13,7 @@ namespace Pridevex.ZWave.Devices
 		/// </summary>
 		private byte[] nodeMask;
 		/// <summary>
-		/// Initilizes the class with length of network mask (29 bytes).
+		/// Initializes the class with length of network mask (29 bytes).
 		/// </summary>
 		public NodeMask()
         {

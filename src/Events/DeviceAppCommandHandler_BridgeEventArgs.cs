@@ -22,7 +22,7 @@ namespace Pridevex.ZWave.Events
 		public object ParameterValues;
 
 		/// <summary>
-		/// *OBSOLETE* Initiliazes the object with the specified values.
+		/// *OBSOLETE* Initializes the object with the specified values.
 		/// </summary>
         public DeviceAppCommandHandler_BridgeEventArgs(byte [] frameBuffer, byte sourceNodeId, byte[] destNodeIds, byte commandClassKey, byte commandKey, object parameterValues)
         {

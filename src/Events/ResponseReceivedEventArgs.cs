@@ -12,7 +12,7 @@ namespace Pridevex.ZWave.Events
         public byte CommandType;
 		public byte[] FrameBuffer;
 		/// <summary>
-		/// Initilizes ResponseReceivedEventArgs by the specified values.
+		/// Initializes ResponseReceivedEventArgs by the specified values.
 		/// </summary>
 		/// <param name="data">Payload data.</param>
 		/// <param name="commandType">Command </param>

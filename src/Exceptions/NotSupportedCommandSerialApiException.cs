@@ -6,7 +6,7 @@ namespace Pridevex.ZWave.Exceptions
 	public class NotSupportedCommandSerialApiException : ApplicationLayerException
 	{
 		/// <summary>
-		/// contructor
+		/// constructor
 		/// </summary>
 		public NotSupportedCommandSerialApiException():base()
 		{

@@ -7,7 +7,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
 
     /// <summary>
     /// Stores the command classes from slave nodes in the network. 
-    /// This class provides simple functionality for get information of the node's ability to be "controlled" by or respond to to certain commands. 
+    /// This class provides simple functionality for get information of the node's ability to be "controlled" by or respond to certain commands. 
     /// The CmdClass can respond to or be controlled by a certain command; for example:
     /// - the switchmultilevel class can be controlled by the switch multilevel dimmer command To change the level.
     /// - the binaryswitch class can be controlled by the binary switch command; The state can also be read from the controllable node.
@@ -346,7 +346,7 @@ namespace Pridevex.ZWave.SerialPortApplication.Devices
         }
 
         /// <summary>
-        /// Clears all data maintained by the CommmandClassesStore from EEPROM. This is not for day-do-day use and could have unintended influences. Only use in rare cases.
+        /// Clears all data maintained by the CommandClassesStore from EEPROM. This is not for day-to-day use and could have unintended influences. Only use in rare cases.
         /// </summary>
         public void ClearEEPROMData()
         {
